@@ -145,7 +145,6 @@ public class Pan : MonoBehaviour
 
 	public virtual IEnumerator MoveObject(Transform thisTransform, Vector3 startPos, Vector3 endPos, float time)
 	{
-		float rab = 1f;
 		float i = 0.0f;
 		while (i < 1.0f)
 		{
@@ -159,7 +158,7 @@ public class Pan : MonoBehaviour
 		{
 			// Sets panover once the move finishes, then puts panspeed back to 1.
 			Globals.panover = 1;
-			Globals.panspeed = (int)rab;
+			Globals.panspeed = 1;
 		}
 	}
 }
