@@ -13,7 +13,7 @@ public class Locked : MonoBehaviour
 		// Shows the unlocked sprite only when the saved count is greater than number.
 		if (Globals.levelsunlocked > number)
 		{
-			((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite = spriteImage;
+			GetComponent<SpriteRenderer>().sprite = spriteImage;
 		}
 	}
 }
