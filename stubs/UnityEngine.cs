@@ -163,12 +163,7 @@ namespace UnityEngine
 
 		public T GetComponent<T>() where T : Component
 		{
-			return (T)GetComponent(typeof(T));
-		}
-
-		public Component GetComponent(Type type)
-		{
-			return components.FirstOrDefault(type.IsInstanceOfType);
+			return components.OfType<T>().FirstOrDefault();
 		}
 
 		public void SendMessage(string message)
